@@ -174,7 +174,7 @@ public class GameUiController : MonoBehaviour {
 	{
 		
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		// If the zone isn't ready, nothing is shown and no reward is given.
 		if (Advertisement.IsReady(zone)&& Advertisement.isInitialized)
 		{
@@ -184,7 +184,7 @@ public class GameUiController : MonoBehaviour {
 		}
 	}
 //if the video is completed add the diamonds
-	void AdCallbackhanler(ShowResult optionsResult) {
+	void AdCallbackHandler(ShowResult optionsResult) {
 		switch (optionsResult) {
 		case ShowResult.Finished:
 			// Only a finished view adds 20 to the saved diamond total.
