@@ -70,7 +70,7 @@ public static class Program {
 				GameObject.Find ("Sphere").transform.position = new Vector3 (float.Parse (w[1]), float.Parse (w[2]), float.Parse (w[3]));
 				break;
 			case "magnet":
-				BallMovement.magneteffectunable = w[1] == "on";
+				BallMovement.magneteffectenabled = w[1] == "on";
 				break;
 			case "turn":
 				tutorial.ChangeDirection ();

@@ -3,5 +3,5 @@ using UnityEngine;
 // The ball's own movement is not in this project; the scripts read these two flags of it.
 public class BallMovement : MonoBehaviour {
 	public static bool Playscreen;
-	public static bool magneteffectunable;
+	public static bool magneteffectenabled;
 }

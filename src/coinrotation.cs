@@ -9,7 +9,7 @@ public GameObject player;
 	}
 
 	void Update () {
-     if (BallMovement.magneteffectunable == true)
+     if (BallMovement.magneteffectenabled == true)
         {
             // With the magnet on, coins within 8 units fly to the player at 40 units per second
             // instead of spinning.

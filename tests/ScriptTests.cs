@@ -12,7 +12,7 @@ public class ScriptTests {
 		Engine.buildScene = null;
 		Application.LoadLevel (1);
 		Time.timeScale = 1;
-		BallMovement.magneteffectunable = false;
+		BallMovement.magneteffectenabled = false;
 		File.Delete ("PlayerPrefs.txt");
 	}
 
@@ -73,7 +73,7 @@ public class ScriptTests {
 		Frames (2);
 		Assert.Equal (3, near.transform.eulerAngles.z);
 		Assert.Equal (5, near.transform.position.z);
-		BallMovement.magneteffectunable = true;
+		BallMovement.magneteffectenabled = true;
 		Frames (3);
 		Assert.Equal (3, near.transform.eulerAngles.z);
 		Assert.Equal (3, near.transform.position.z, 3);
