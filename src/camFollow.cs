@@ -11,13 +11,13 @@ public class camFollow : MonoBehaviour {
 
 		// Target point sits 7 above and 8 behind the target; x is kept, so sideways moves don't
 		// pan.
-		Vector3 movediff = target.position;
+		Vector3 destination = target.position;
 
-        movediff.y = target.position.y + 7;
-        movediff.x = this.transform.position.x;
+        destination.y = target.position.y + 7;
+        destination.x = this.transform.position.x;
         
-        movediff.z = target.position.z - 8;
-		transform.position = Vector3.SmoothDamp(transform.position,movediff,ref velocity, smoothTime);
+        destination.z = target.position.z - 8;
+		transform.position = Vector3.SmoothDamp(transform.position,destination,ref velocity, smoothTime);
 		
     }
   
