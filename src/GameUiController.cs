@@ -29,8 +29,7 @@ public class GameUiController : MonoBehaviour {
 		if (Advertisement.isSupported)
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 		// One in five, since the upper bound is exclusive.
-		int a = UnityEngine.Random.Range (0, 5);
-		if (a == 1)
+		if (UnityEngine.Random.Range (0, 5) == 1)
 			adver.gameObject.SetActive (true);
 	
 	}

@@ -4,9 +4,8 @@ public class multiplierscore : MonoBehaviour {
 	public GameObject multiplier2x;
 	// Use this for initialization
 	void Start () {
-		// Upper bound is exclusive, so a is 0 to 4 and the 2x appears one time in five.
-		int a = Random.Range (0, 5);
-		if (a == 3) 
+		// Upper bound is exclusive, so the roll is 0 to 4 and the 2x appears one time in five.
+		if (Random.Range (0, 5) == 3) 
 		{
 			Initialize2x ();
 		}
